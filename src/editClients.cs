@@ -43,6 +43,17 @@ class editClients
         }
     }
 
+    //Adds a client whose ID is the next one, since client N is found at index N - 1
+    public static bool addNewClient(client newClient)
+    {
+        if (newClient.getClientID() != globalVariables.existingClients.Count + 1)
+        {
+            return false;
+        }
+        globalVariables.existingClients.Add(newClient);
+        return true;
+    }
+
     public static void sortDisplayItems(int sortType)
     {
         // Sorts the displayed list in place; 0 or any unknown value keeps the current order.

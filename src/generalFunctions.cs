@@ -35,6 +35,23 @@ class generalFunctions
         }
         return theRegistration;
     }
+    //Removes spaces and upper-cases a registration; returns "false" unless 2 to 7 letters and digits remain
+    public static string normaliseReg(string theRegistration)
+    {
+        theRegistration = theRegistration.Replace(" ", "").ToUpper();
+        if (theRegistration.Length < 2 || theRegistration.Length > 7)
+        {
+            return "false";
+        }
+        foreach (char nextChar in theRegistration)
+        {
+            if ((nextChar < 'A' || nextChar > 'Z') && (nextChar < '0' || nextChar > '9'))
+            {
+                return "false";
+            }
+        }
+        return theRegistration;
+    }
     //Checks peg number consists of all numbers
     public static bool isPegNumberValid(string thePegNumber)
     {

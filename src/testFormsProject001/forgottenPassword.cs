@@ -152,7 +152,7 @@ namespace testFormsProject001
             string userName = this.usernameEdit.Text;
             if (userName.Length > 0)
             {
-                string fileName = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Caltavel Telnefen\Client Manager\users.dat";
+                string fileName = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\BelteVo\Client Manager\users.dat";
                 foreach (user user in userSerialiserFunctions.deserialise(fileName))
                 {
                     if (user.getUserName() != userName) continue;
@@ -193,7 +193,7 @@ namespace testFormsProject001
 
         private void verifyButton_Click(object sender, EventArgs e)
         {
-            string passwordFreeWindowsLogOnPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Caltavel Telnefen\Client Manager\users.dat";
+            string passwordFreeWindowsLogOnPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\BelteVo\Client Manager\users.dat";
             string userName = this.usernameEdit.Text;
             List<user> users = userSerialiserFunctions.deserialise(passwordFreeWindowsLogOnPath);
             string securityAnswer = "";

@@ -1,0 +1,171 @@
+namespace testFormsProject001 {
+    using System;
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Lists the clients of the chosen view and sort, with the urgent clients beside them. Add
+    /// Client and Edit Client need a user with full access.
+    /// </summary>
+    public class mainWindow : Form {
+        private MenuStrip mainMenu;
+        private ToolStripMenuItem clientsMenu;
+        private ToolStripMenuItem addClientMenu;
+        private ToolStripMenuItem editClientMenu;
+        private ToolStripMenuItem viewMenu;
+        private ToolStripMenuItem sortByMenu;
+        private ToolStripMenuItem helpMenu;
+        private ListView clientList;
+        private ListView urgentList;
+        // Group 1 is all clients and sort 0 keeps the list order.
+        private int displayGroup = 1;
+        private int sortType = 0;
+
+        public mainWindow() {
+            this.InitializeComponent();
+        }
+
+        private void InitializeComponent() {
+            this.mainMenu = new MenuStrip();
+            this.clientsMenu = new ToolStripMenuItem("Clients");
+            this.addClientMenu = new ToolStripMenuItem("Add Client", null, new EventHandler(this.addClientMenu_Click), "addClientMenu");
+            this.editClientMenu = new ToolStripMenuItem("Edit Client", null, new EventHandler(this.editClientMenu_Click), "editClientMenu");
+            this.viewMenu = new ToolStripMenuItem("View");
+            this.sortByMenu = new ToolStripMenuItem("Sort By");
+            this.helpMenu = new ToolStripMenuItem("Help");
+            this.clientList = new ListView();
+            this.urgentList = new ListView();
+            this.SuspendLayout();
+            this.clientsMenu.DropDownItems.AddRange(new ToolStripItem[] { this.addClientMenu, this.editClientMenu });
+            // The Tag of each view item is its display group, and of each sort item its sort type.
+            string[] viewNames = new string[] { "All Clients", "Complete Clients", "Outstanding Clients" };
+            for (int counter = 0; counter < viewNames.Length; counter++) {
+                ToolStripMenuItem viewItem = new ToolStripMenuItem(viewNames[counter], null, new EventHandler(this.viewItem_Click));
+                viewItem.Tag = counter + 1;
+                this.viewMenu.DropDownItems.Add(viewItem);
+            }
+            string[] sortNames = new string[] { "None", "Surname", "Delivery Date", "Handover Date" };
+            for (int counter = 0; counter < sortNames.Length; counter++) {
+                ToolStripMenuItem sortItem = new ToolStripMenuItem(sortNames[counter], null, new EventHandler(this.sortItem_Click));
+                sortItem.Tag = counter;
+                this.sortByMenu.DropDownItems.Add(sortItem);
+            }
+            this.viewMenu.DropDownItems.Add(new ToolStripSeparator());
+            this.viewMenu.DropDownItems.Add(this.sortByMenu);
+            this.helpMenu.DropDownItems.Add(new ToolStripMenuItem("Client Manager Help", null, new EventHandler(this.helpMenu_Click)));
+            this.mainMenu.Items.AddRange(new ToolStripItem[] { this.clientsMenu, this.viewMenu, this.helpMenu });
+            this.mainMenu.Name = "mainMenu";
+            this.clientList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.clientList.Columns.Add("ID", 40);
+            this.clientList.Columns.Add("First Name", 90);
+            this.clientList.Columns.Add("Surname", 90);
+            this.clientList.Columns.Add("Registration", 85);
+            this.clientList.Columns.Add("Make", 80);
+            this.clientList.Columns.Add("Model", 80);
+            this.clientList.Columns.Add("Delivery Date", 90);
+            this.clientList.Columns.Add("Handover Date", 90);
+            this.clientList.Columns.Add("Status", 85);
+            this.clientList.FullRowSelect = true;
+            this.clientList.HideSelection = false;
+            this.clientList.Location = new Point(12, 36);
+            this.clientList.MultiSelect = false;
+            this.clientList.Name = "clientList";
+            this.clientList.Size = new Size(760, 480);
+            this.clientList.View = View.Details;
+            this.clientList.DoubleClick += new EventHandler(this.clientList_DoubleClick);
+            this.urgentList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right;
+            this.urgentList.Columns.Add("Urgent Clients", 110);
+            this.urgentList.Columns.Add("Handover Date", 90);
+            this.urgentList.FullRowSelect = true;
+            this.urgentList.Location = new Point(782, 36);
+            this.urgentList.Name = "urgentList";
+            this.urgentList.Size = new Size(210, 480);
+            this.urgentList.View = View.Details;
+            this.AutoScaleDimensions = new SizeF(7f, 15f);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(1004, 528);
+            this.Controls.Add(this.urgentList);
+            this.Controls.Add(this.clientList);
+            this.Controls.Add(this.mainMenu);
+            this.Font = new Font("Calibri", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.MainMenuStrip = this.mainMenu;
+            this.Name = "mainWindow";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "Client Manager";
+            this.Load += new EventHandler(this.mainWindow_Load);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private void mainWindow_Load(object sender, EventArgs e) {
+            // A read only user can look at the clients but not add or edit them.
+            this.addClientMenu.Enabled = globalVariables.loggedInUser.getFullAccess();
+            this.editClientMenu.Enabled = globalVariables.loggedInUser.getFullAccess();
+            this.refreshLists();
+        }
+
+        //Rebuilds the displayed and urgent clients and fills both lists
+        private void refreshLists() {
+            editClients.filterByDsiplayGroup(this.displayGroup);
+            editClients.sortDisplayItems(this.sortType);
+            editClients.generatUrgentClients();
+            this.clientList.Items.Clear();
+            foreach (client nextClient in globalVariables.allDisplayedClients) {
+                ListViewItem clientRow = new ListViewItem(new string[] {
+                    Convert.ToString(nextClient.getClientID()), nextClient.getFirstName(), nextClient.getSurname(),
+                    generalFunctions.addRegSpace(nextClient.getRegistration()), nextClient.getMake(), nextClient.getModel(),
+                    dateToText(nextClient.getDeliveryDate()), dateToText(nextClient.getHandoverDate()),
+                    clientFunctions.returnClientStatusString(nextClient) });
+                clientRow.Tag = nextClient.getClientID();
+                this.clientList.Items.Add(clientRow);
+            }
+            this.urgentList.Items.Clear();
+            foreach (client nextClient in globalVariables.urgentClients) {
+                this.urgentList.Items.Add(new ListViewItem(new string[] {
+                    nextClient.getFirstName() + " " + nextClient.getSurname(), dateToText(nextClient.getHandoverDate()) }));
+            }
+        }
+
+        //Shows a date as "dd MON yyyy", and the 2012-01-01 blank as nothing
+        private static string dateToText(DateTime theDate) {
+            if (theDate.Date == new DateTime(2012, 1, 1)) {
+                return "";
+            }
+            return theDate.Day.ToString("00") + " " + generalFunctions.monthNumToText(theDate.Month) + " " + theDate.Year;
+        }
+
+        private void viewItem_Click(object sender, EventArgs e) {
+            this.displayGroup = (int)((ToolStripMenuItem)sender).Tag;
+            this.refreshLists();
+        }
+
+        private void sortItem_Click(object sender, EventArgs e) {
+            this.sortType = (int)((ToolStripMenuItem)sender).Tag;
+            this.refreshLists();
+        }
+
+        private void addClientMenu_Click(object sender, EventArgs e) {
+            new addClientWindow().ShowDialog();
+            this.refreshLists();
+        }
+
+        private void editClientMenu_Click(object sender, EventArgs e) {
+            if (this.clientList.SelectedItems.Count == 0) {
+                MessageBox.Show("No client has been selected. Please choose a client from the list and try again.", "No Client Selected", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            new editClientWindow((int)this.clientList.SelectedItems[0].Tag).ShowDialog();
+            this.refreshLists();
+        }
+
+        private void clientList_DoubleClick(object sender, EventArgs e) {
+            if (this.editClientMenu.Enabled) {
+                this.editClientMenu_Click(sender, e);
+            }
+        }
+
+        private void helpMenu_Click(object sender, EventArgs e) {
+            new helpWindow().Show();
+        }
+    }
+}
