@@ -62,8 +62,8 @@ namespace testFormsProject001 {
             this.clientList.Columns.Add("Registration", 85);
             this.clientList.Columns.Add("Make", 80);
             this.clientList.Columns.Add("Model", 80);
-            this.clientList.Columns.Add("Delivery Date", 90);
-            this.clientList.Columns.Add("Handover Date", 90);
+            this.clientList.Columns.Add("Delivery Date", 95);
+            this.clientList.Columns.Add("Handover Date", 100);
             this.clientList.Columns.Add("Status", 85);
             this.clientList.FullRowSelect = true;
             this.clientList.HideSelection = false;
@@ -74,8 +74,8 @@ namespace testFormsProject001 {
             this.clientList.View = View.Details;
             this.clientList.DoubleClick += new EventHandler(this.clientList_DoubleClick);
             this.urgentList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right;
-            this.urgentList.Columns.Add("Urgent Clients", 110);
-            this.urgentList.Columns.Add("Handover Date", 90);
+            this.urgentList.Columns.Add("Urgent Clients", 105);
+            this.urgentList.Columns.Add("Handover Date", 100);
             this.urgentList.FullRowSelect = true;
             this.urgentList.Location = new Point(782, 36);
             this.urgentList.Name = "urgentList";
