@@ -9,6 +9,7 @@ namespace testFormsProject001 {
     /// </summary>
     public class mainWindow : Form {
         private MenuStrip mainMenu;
+        private ToolStripMenuItem fileMenu;
         private ToolStripMenuItem clientsMenu;
         private ToolStripMenuItem addClientMenu;
         private ToolStripMenuItem editClientMenu;
@@ -20,6 +21,7 @@ namespace testFormsProject001 {
         // Group 1 is all clients and sort 0 keeps the list order.
         private int displayGroup = 1;
         private int sortType = 0;
+        private const string datasetFilter = "Client Manager Datasets (*.xml)|*.xml|All Files (*.*)|*.*";
 
         public mainWindow() {
             this.InitializeComponent();
@@ -27,6 +29,7 @@ namespace testFormsProject001 {
 
         private void InitializeComponent() {
             this.mainMenu = new MenuStrip();
+            this.fileMenu = new ToolStripMenuItem("File");
             this.clientsMenu = new ToolStripMenuItem("Clients");
             this.addClientMenu = new ToolStripMenuItem("Add Client", null, new EventHandler(this.addClientMenu_Click), "addClientMenu");
             this.editClientMenu = new ToolStripMenuItem("Edit Client", null, new EventHandler(this.editClientMenu_Click), "editClientMenu");
@@ -36,6 +39,13 @@ namespace testFormsProject001 {
             this.clientList = new ListView();
             this.urgentList = new ListView();
             this.SuspendLayout();
+            this.fileMenu.DropDownItems.AddRange(new ToolStripItem[] {
+                new ToolStripMenuItem("New", null, new EventHandler(this.newMenu_Click)),
+                new ToolStripMenuItem("Open", null, new EventHandler(this.openMenu_Click)),
+                new ToolStripMenuItem("Save", null, new EventHandler(this.saveMenu_Click)),
+                new ToolStripMenuItem("Save As", null, new EventHandler(this.saveAsMenu_Click)),
+                new ToolStripSeparator(),
+                new ToolStripMenuItem("Exit", null, new EventHandler(this.exitMenu_Click)) });
             this.clientsMenu.DropDownItems.AddRange(new ToolStripItem[] { this.addClientMenu, this.editClientMenu });
             // The Tag of each view item is its display group, and of each sort item its sort type.
             string[] viewNames = new string[] { "All Clients", "Complete Clients", "Outstanding Clients" };
@@ -53,7 +63,7 @@ namespace testFormsProject001 {
             this.viewMenu.DropDownItems.Add(new ToolStripSeparator());
             this.viewMenu.DropDownItems.Add(this.sortByMenu);
             this.helpMenu.DropDownItems.Add(new ToolStripMenuItem("Client Manager Help", null, new EventHandler(this.helpMenu_Click)));
-            this.mainMenu.Items.AddRange(new ToolStripItem[] { this.clientsMenu, this.viewMenu, this.helpMenu });
+            this.mainMenu.Items.AddRange(new ToolStripItem[] { this.fileMenu, this.clientsMenu, this.viewMenu, this.helpMenu });
             this.mainMenu.Name = "mainMenu";
             this.clientList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.clientList.Columns.Add("ID", 40);
@@ -92,6 +102,7 @@ namespace testFormsProject001 {
             this.Name = "mainWindow";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Client Manager";
+            this.FormClosing += new FormClosingEventHandler(this.mainWindow_FormClosing);
             this.Load += new EventHandler(this.mainWindow_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -132,6 +143,94 @@ namespace testFormsProject001 {
                 return "";
             }
             return theDate.Day.ToString("00") + " " + generalFunctions.monthNumToText(theDate.Month) + " " + theDate.Year;
+        }
+
+        //Asks whether to save unsaved changes; returns false when the user stays
+        private bool confirmUnsavedChanges() {
+            if (globalVariables.isSaved) {
+                return true;
+            }
+            switch (MessageBox.Show("The client list has changes that have not been saved. Do you want to save them?", "Unsaved Changes", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question)) {
+                case DialogResult.Yes:
+                    return this.saveDataset();
+                case DialogResult.No:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        //Saves to the open dataset file, or asks for one; returns true when the list was saved
+        private bool saveDataset() {
+            if (globalVariables.thisDataFilePath == "") {
+                return this.saveDatasetAs();
+            }
+            if (!clientSerialiserFunctions.serialise(globalVariables.thisDataFilePath, globalVariables.existingClients)) {
+                MessageBox.Show("The dataset could not be saved to \"" + globalVariables.thisDataFilePath + "\". Please choose another file and try again.", "Dataset Not Saved", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return false;
+            }
+            globalVariables.isSaved = true;
+            return true;
+        }
+
+        private bool saveDatasetAs() {
+            SaveFileDialog saveDialog = new SaveFileDialog();
+            saveDialog.Filter = datasetFilter;
+            if (saveDialog.ShowDialog() != DialogResult.OK) {
+                return false;
+            }
+            globalVariables.thisDataFilePath = saveDialog.FileName;
+            return this.saveDataset();
+        }
+
+        private void newMenu_Click(object sender, EventArgs e) {
+            if (this.confirmUnsavedChanges()) {
+                generalFunctions.clearGlobalVariables();
+                this.refreshLists();
+            }
+        }
+
+        private void openMenu_Click(object sender, EventArgs e) {
+            if (!this.confirmUnsavedChanges()) {
+                return;
+            }
+            OpenFileDialog openDialog = new OpenFileDialog();
+            openDialog.Filter = datasetFilter;
+            if (openDialog.ShowDialog() != DialogResult.OK) {
+                return;
+            }
+            System.Collections.Generic.List<client> openedClients;
+            try {
+                openedClients = clientSerialiserFunctions.deserialise(openDialog.FileName);
+            } catch (Exception) {
+                MessageBox.Show("The file \"" + openDialog.FileName + "\" could not be read as a Client Manager dataset.", "Invalid Dataset", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            globalVariables.existingClients.Clear();
+            // Urgency moves with today's date, so every status is worked out again.
+            foreach (client nextClient in openedClients) {
+                globalVariables.existingClients.Add(clientFunctions.updateClientStatus(nextClient));
+            }
+            globalVariables.thisDataFilePath = openDialog.FileName;
+            globalVariables.areExistingClientsLoaded = true;
+            globalVariables.isSaved = true;
+            this.refreshLists();
+        }
+
+        private void saveMenu_Click(object sender, EventArgs e) {
+            this.saveDataset();
+        }
+
+        private void saveAsMenu_Click(object sender, EventArgs e) {
+            this.saveDatasetAs();
+        }
+
+        private void exitMenu_Click(object sender, EventArgs e) {
+            this.Close();
+        }
+
+        private void mainWindow_FormClosing(object sender, FormClosingEventArgs e) {
+            e.Cancel = !this.confirmUnsavedChanges();
         }
 
         private void viewItem_Click(object sender, EventArgs e) {
