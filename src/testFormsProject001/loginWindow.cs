@@ -107,7 +107,9 @@ namespace testFormsProject001 {
                     globalVariables.loggedInUser = nextUser;
                     // The program ends when the main window closes.
                     this.Hide();
-                    new mainWindow().ShowDialog();
+                    using (mainWindow main = new mainWindow()) {
+                        main.ShowDialog();
+                    }
                     this.Close();
                     return;
                 }
@@ -117,21 +119,23 @@ namespace testFormsProject001 {
         }
 
         private void newUserButton_Click(object sender, EventArgs e) {
-            newUser newUserForm = new newUser();
-            newUserForm.ShowDialog();
-            // newUser keeps the username only when the user was added.
-            if (newUserForm.usernameEdit.Text != "") {
-                this.usernameEdit.Text = newUserForm.usernameEdit.Text;
+            using (newUser newUserForm = new newUser()) {
+                newUserForm.ShowDialog();
+                // newUser keeps the username only when the user was added.
+                if (newUserForm.usernameEdit.Text != "") {
+                    this.usernameEdit.Text = newUserForm.usernameEdit.Text;
+                }
             }
         }
 
         private void forgottenPasswordButton_Click(object sender, EventArgs e) {
-            forgottenPassword forgottenPasswordForm = new forgottenPassword();
-            forgottenPasswordForm.ShowDialog();
-            // After a right answer the disabled answer box holds the password.
-            if (!forgottenPasswordForm.answerEdit.Enabled && forgottenPasswordForm.answerEdit.Text != "") {
-                this.usernameEdit.Text = forgottenPasswordForm.usernameEdit.Text;
-                this.passwordEdit.Text = forgottenPasswordForm.answerEdit.Text;
+            using (forgottenPassword forgottenPasswordForm = new forgottenPassword()) {
+                forgottenPasswordForm.ShowDialog();
+                // After a right answer the disabled answer box holds the password.
+                if (!forgottenPasswordForm.answerEdit.Enabled && forgottenPasswordForm.answerEdit.Text != "") {
+                    this.usernameEdit.Text = forgottenPasswordForm.usernameEdit.Text;
+                    this.passwordEdit.Text = forgottenPasswordForm.answerEdit.Text;
+                }
             }
         }
     }

@@ -72,9 +72,9 @@ namespace testFormsProject001 {
             this.clientList.Columns.Add("Registration", 85);
             this.clientList.Columns.Add("Make", 80);
             this.clientList.Columns.Add("Model", 80);
-            this.clientList.Columns.Add("Delivery Date", 95);
-            this.clientList.Columns.Add("Handover Date", 100);
-            this.clientList.Columns.Add("Status", 85);
+            this.clientList.Columns.Add("Delivery Date", 105);
+            this.clientList.Columns.Add("Handover Date", 105);
+            this.clientList.Columns.Add("Status", 95);
             this.clientList.FullRowSelect = true;
             this.clientList.HideSelection = false;
             this.clientList.Location = new Point(12, 36);
@@ -84,8 +84,8 @@ namespace testFormsProject001 {
             this.clientList.View = View.Details;
             this.clientList.DoubleClick += new EventHandler(this.clientList_DoubleClick);
             this.urgentList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right;
-            this.urgentList.Columns.Add("Urgent Clients", 105);
-            this.urgentList.Columns.Add("Handover Date", 100);
+            this.urgentList.Columns.Add("Urgent Clients", 100);
+            this.urgentList.Columns.Add("Handover Date", 105);
             this.urgentList.FullRowSelect = true;
             this.urgentList.Location = new Point(782, 36);
             this.urgentList.Name = "urgentList";
@@ -174,12 +174,13 @@ namespace testFormsProject001 {
         }
 
         private bool saveDatasetAs() {
-            SaveFileDialog saveDialog = new SaveFileDialog();
-            saveDialog.Filter = datasetFilter;
-            if (saveDialog.ShowDialog() != DialogResult.OK) {
-                return false;
+            using (SaveFileDialog saveDialog = new SaveFileDialog()) {
+                saveDialog.Filter = datasetFilter;
+                if (saveDialog.ShowDialog() != DialogResult.OK) {
+                    return false;
+                }
+                globalVariables.thisDataFilePath = saveDialog.FileName;
             }
-            globalVariables.thisDataFilePath = saveDialog.FileName;
             return this.saveDataset();
         }
 
@@ -194,16 +195,19 @@ namespace testFormsProject001 {
             if (!this.confirmUnsavedChanges()) {
                 return;
             }
-            OpenFileDialog openDialog = new OpenFileDialog();
-            openDialog.Filter = datasetFilter;
-            if (openDialog.ShowDialog() != DialogResult.OK) {
-                return;
+            string fileName;
+            using (OpenFileDialog openDialog = new OpenFileDialog()) {
+                openDialog.Filter = datasetFilter;
+                if (openDialog.ShowDialog() != DialogResult.OK) {
+                    return;
+                }
+                fileName = openDialog.FileName;
             }
             System.Collections.Generic.List<client> openedClients;
             try {
-                openedClients = clientSerialiserFunctions.deserialise(openDialog.FileName);
+                openedClients = clientSerialiserFunctions.deserialise(fileName);
             } catch (Exception) {
-                MessageBox.Show("The file \"" + openDialog.FileName + "\" could not be read as a Client Manager dataset.", "Invalid Dataset", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("The file \"" + fileName + "\" could not be read as a Client Manager dataset.", "Invalid Dataset", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
             globalVariables.existingClients.Clear();
@@ -211,7 +215,7 @@ namespace testFormsProject001 {
             foreach (client nextClient in openedClients) {
                 globalVariables.existingClients.Add(clientFunctions.updateClientStatus(nextClient));
             }
-            globalVariables.thisDataFilePath = openDialog.FileName;
+            globalVariables.thisDataFilePath = fileName;
             globalVariables.areExistingClientsLoaded = true;
             globalVariables.isSaved = true;
             this.refreshLists();
@@ -244,7 +248,9 @@ namespace testFormsProject001 {
         }
 
         private void addClientMenu_Click(object sender, EventArgs e) {
-            new addClientWindow().ShowDialog();
+            using (addClientWindow addForm = new addClientWindow()) {
+                addForm.ShowDialog();
+            }
             this.refreshLists();
         }
 
@@ -253,7 +259,9 @@ namespace testFormsProject001 {
                 MessageBox.Show("No client has been selected. Please choose a client from the list and try again.", "No Client Selected", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            new editClientWindow((int)this.clientList.SelectedItems[0].Tag).ShowDialog();
+            using (editClientWindow editForm = new editClientWindow((int)this.clientList.SelectedItems[0].Tag)) {
+                editForm.ShowDialog();
+            }
             this.refreshLists();
         }
 

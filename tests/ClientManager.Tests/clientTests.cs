@@ -107,7 +107,6 @@ public class clientTests
         Assert.Equal(new[] { "Adams" }, surnames());
         Assert.Equal(new[] { "No Client Selected" }, formDriver.run(() => formDriver.menuItem(main, "Edit Client").PerformClick()));
         main.Dispose();
-        globalVariables.loggedInUser = null;
     }
 
     [Fact]

@@ -74,6 +74,7 @@ static class formDriver
         generalFunctions.clearGlobalVariables();
         globalVariables.existingUsers.Clear();
         globalVariables.areExistingUsersLoaded = false;
+        globalVariables.loggedInUser = null;
     }
 }
 

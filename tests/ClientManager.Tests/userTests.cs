@@ -40,14 +40,21 @@ public class userTests
         }
     }
 
+    // Stores the user in users.dat as newUser does and shows the login window.
+    static loginWindow showLogin(bool fullAccess)
+    {
+        userSerialiserFunctions.serialise(usersFile.path, encryptStringFunctions.encryptUser(new user(1, "joanna", "secretpass", "First car?", "Mini Cooper", fullAccess, true, false, 7, "")));
+        loginWindow login = new loginWindow();
+        login.Show();
+        return login;
+    }
+
     [Fact]
     public void loginAcceptsTheRightPasswordOnlyAndAReadOnlyUserCannotEdit()
     {
         using (new usersFile())
         {
-            userSerialiserFunctions.serialise(usersFile.path, encryptStringFunctions.encryptUser(new user(1, "joanna", "secretpass", "q", "a", false, true, false, 7, "")));
-            loginWindow login = new loginWindow();
-            login.Show();
+            loginWindow login = showLogin(false);
             formDriver.find<TextBox>(login, "usernameEdit").Text = "joanna";
             formDriver.find<TextBox>(login, "passwordEdit").Text = "secretPass";
             Assert.Equal(new[] { "Login Failed" }, formDriver.run(() => formDriver.click(login, "loginButton")));
@@ -63,7 +70,6 @@ public class userTests
             Assert.Equal("joanna", globalVariables.loggedInUser.getUserName());
             Assert.False(addEnabled);
             Assert.True(login.IsDisposed);
-            globalVariables.loggedInUser = null;
         }
     }
 
@@ -72,9 +78,7 @@ public class userTests
     {
         using (new usersFile())
         {
-            userSerialiserFunctions.serialise(usersFile.path, encryptStringFunctions.encryptUser(new user(1, "joanna", "secretpass", "First car?", "Mini Cooper", true, true, false, 7, "")));
-            loginWindow login = new loginWindow();
-            login.Show();
+            loginWindow login = showLogin(true);
             string question = null;
             System.Collections.Generic.List<string> captions = formDriver.run(() => formDriver.click(login, "forgottenPasswordButton"), onDialog: recover =>
             {
