@@ -318,9 +318,8 @@ namespace testFormsProject001
 
         private void addClientButton_Click(object sender, EventArgs e)
         {
-            // The message only appears when both names are empty; a client with just one of the
-            // names filled in gets past this check.
-            if (firstNameEdit.Text == "" && surnameEdit.Text == "")
+            // Both names must be filled in; the message appears when either is empty.
+            if (firstNameEdit.Text == "" || surnameEdit.Text == "")
             {
                 System.Windows.Forms.MessageBox.Show("The First Name and Surname of the client must be " +
                     "populated before adding a client.",

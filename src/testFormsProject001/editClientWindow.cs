@@ -354,8 +354,8 @@ namespace testFormsProject001
         private void addClientButton_Click(object sender, EventArgs e)
         {
             // validate entries first
-            // first name or surname must have something inserted
-            if (firstNameEdit.Text == "" && surnameEdit.Text == "")
+            // first name and surname must have something inserted
+            if (firstNameEdit.Text == "" || surnameEdit.Text == "")
             {
                 MessageBox.Show("The First Name and Surname of the client must be populated before adding" +
                                 " a client.", "Invalid Client Data", MessageBoxButtons.OK, MessageBoxIcon.Error);

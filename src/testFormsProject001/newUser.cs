@@ -223,8 +223,7 @@ namespace testFormsProject001 {
             bool flag;
             // An empty string returns false.
             if (0 < testString.Length) {
-                char chr = testString[0];
-                flag = chr <= (char)255;
+                flag = testString.All(chr => chr <= (char)255);
             } else {
                 flag = false;
             }

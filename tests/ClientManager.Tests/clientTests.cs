@@ -43,6 +43,8 @@ public class clientTests
         form.Show();
         Assert.Equal(new[] { "Invalid Client Data" }, formDriver.run(() => formDriver.click(form, "addClientButton")));
         formDriver.find<TextBox>(form, "surnameEdit").Text = "Lopez";
+        Assert.Equal(new[] { "Invalid Client Data" }, formDriver.run(() => formDriver.click(form, "addClientButton")));
+        formDriver.find<TextBox>(form, "firstNameEdit").Text = "Maria";
         formDriver.find<TextBox>(form, "registrationEdit").Text = "AB-12";
         Assert.Equal(new[] { "Invalid Registration" }, formDriver.run(() => formDriver.click(form, "addClientButton")));
         formDriver.find<TextBox>(form, "registrationEdit").Text = "";
@@ -65,6 +67,10 @@ public class clientTests
         Assert.Equal("AB12 CDE", formDriver.find<TextBox>(form, "registrationEdit").Text);
         Assert.False(formDriver.find<Button>(form, "previousClientButton").Enabled);
 
+        formDriver.find<TextBox>(form, "firstNameEdit").Text = "";
+        Assert.Equal(new[] { "Invalid Client Data" }, formDriver.run(() => formDriver.click(form, "updateClientButton")));
+        Assert.Equal("Ann", globalVariables.existingClients[0].getFirstName());
+        formDriver.find<TextBox>(form, "firstNameEdit").Text = "Ann";
         formDriver.find<TextBox>(form, "surnameEdit").Text = "Changed";
         formDriver.find<TextBox>(form, "registrationEdit").Text = "xy51 abc";
         formDriver.find<CheckBox>(form, "arrangedHandoverCheck").Checked = true;

@@ -35,6 +35,7 @@ public class userTests
             Assert.Equal(new[] { "Duplicate Username" }, addUser(second, "joanna", "otherpass"));
             Assert.Equal(new[] { "Incorrect Password" }, addUser(second, "martin", "otherpass", 1, "wrong"));
             Assert.Equal(new[] { "Invalid Password" }, addUser(second, "martin", "abc"));
+            Assert.Equal(new[] { "Invalid Username" }, addUser(second, "mart\u0100n", "otherpass"));
             second.Close();
             Assert.Single(userSerialiserFunctions.deserialise(usersFile.path));
         }
