@@ -159,6 +159,10 @@ namespace testFormsProject001
                     previousClientButton.Enabled = true;
                     nextClientButton.Enabled = true;
                 }
+
+                // Setting the check boxes above fires handlers that add the "*"; the client as
+                // loaded has no unsaved edits.
+                this.Text = "Client Manager";
             }
             else
             {
@@ -433,7 +437,7 @@ namespace testFormsProject001
                     tmpClient.setValetSheet(valetSheetCheck.Checked);
                     tmpDate = new DateTime(2012, 1, 1);
                     tmpClient.setValetDate(tmpDate);
-                    if (valetDatePicker.Checked)
+                    if (valetSheetCheck.Checked)
                     {
                         tmpClient.setValetDate(valetDatePicker.Value);
                     }
@@ -448,8 +452,7 @@ namespace testFormsProject001
                     populateForm(clientID);
                     this.formUpdateClientStatus();
 
-                    // The "*" is cleared only after repopulating, because setting the check boxes
-                    // in populateForm can fire handlers that add the "*" back.
+                    // populateForm has already cleared the "*" that its check boxes add back.
                     this.Text = "Client Manager" + "";
 
                     MessageBox.Show("The client has been updated.", "Client Updated", MessageBoxButtons.OK, MessageBoxIcon.Information);

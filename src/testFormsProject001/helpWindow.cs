@@ -173,7 +173,7 @@ namespace testFormsProject001
 
         private void helpWindow_Load(object sender, EventArgs e)
         {
-            this.helpBrowser.Navigate("/Help/clientManager.html");
+            this.helpBrowser.Navigate(System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\Help\clientManager.html");
         }
 
         private void helpNavigator_AfterSelect(object sender, TreeViewEventArgs e)
