@@ -161,9 +161,9 @@ namespace ZALLAFEN.WebApp.ClientManager.Data
             if (nonNullableType == typeof(DateTime))
             {
                 DateTime dateTime = DateTime.MinValue;
-                // This text depends on the current culture, so the stored default follows the
+                // Written in the ISO form that the DATETIME column is read back in, whatever the
                 // machine's date format.
-                defaultValue = dateTime.ToString();
+                defaultValue = dateTime.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
                 return "DATETIME";
             }
 
@@ -206,10 +206,13 @@ namespace ZALLAFEN.WebApp.ClientManager.Data
                     // parameter branch below.
                     if (propertyInfo.PropertyType == typeof(Int32))
                     {
-                        // An int property named Id is written as-is, so a zero value is stored as
-                        // Id 0 rather than letting SQLite assign the key.
+                        // An int property named Id that is still zero is written as NULL, so that
+                        // SQLite assigns the next key; any other int is written as-is.
                         Int32 val = (Int32)propertyInfo.GetValue(row, null);
-                        InsertSBuilder.AppendFormat("{0}, ", val);
+                        if (propertyInfo.Name == "Id" && val == 0)
+                            InsertSBuilder.Append("NULL, ");
+                        else
+                            InsertSBuilder.AppendFormat("{0}, ", val);
                     }
                     else if (propertyInfo.PropertyType == typeof(Boolean))
                     {
@@ -225,9 +228,10 @@ namespace ZALLAFEN.WebApp.ClientManager.Data
                         {
                             string paramName = "@p" + paramIndex++;
                             InsertSBuilder.AppendFormat("{0}, ", paramName);
-                            // Guid, DateTime, string and nullable values are bound as their
-                            // ToString() text. Parameter names run @p0, @p1, … in column order.
-                            cmd.Parameters.AddWithValue(paramName, temp.ToString());
+                            // DateTime values are bound as dates, which SQLite stores in ISO form; Guid,
+                            // string and other nullable values as their ToString() text. Parameter
+                            // names run @p0, @p1, … in column order.
+                            cmd.Parameters.AddWithValue(paramName, temp is DateTime ? temp : temp.ToString());
                         }
                     }
                 }
@@ -299,8 +303,7 @@ namespace ZALLAFEN.WebApp.ClientManager.Data
                 // resource "SQL_CreateClientsTable".
                 string strCreateTable = String.Format("SQL_Create{0}Table", tableName);
                 string SqlCreateTable = resources.GetString(strCreateTable);
-                // If the resource is missing or the script fails, the error is swallowed and the
-                // table stays absent.
+                // If the resource is missing or the script fails, the error reaches the caller.
                 ExecuteNonQuery(SqlCreateTable);
             }
         }
@@ -343,31 +346,18 @@ namespace ZALLAFEN.WebApp.ClientManager.Data
         }
 
         /// <summary>
-        /// Returns -1 when the command throws; otherwise returns the affected row count.
+        /// Returns the affected row count. A failing command throws to the caller, so a write that
+        /// did not happen is never taken for one that did.
         /// </summary>
         protected int ExecuteNonQuery(string sql)
         {
-            int result = -1;
-            try
-            {
-                SQLiteCommand mycommand = new SQLiteCommand(sql, _connection);
-                result = mycommand.ExecuteNonQuery();
-            }
-            catch (Exception)
-            { }
-            return result;
+            SQLiteCommand mycommand = new SQLiteCommand(sql, _connection);
+            return mycommand.ExecuteNonQuery();
         }
 
         protected int ExecuteNonQuery(SQLiteCommand cmd)
         {
-            int result = -1;
-            try
-            {
-                result = cmd.ExecuteNonQuery();
-            }
-            catch (Exception)
-            { }
-            return result;
+            return cmd.ExecuteNonQuery();
         }
 
         /// <summary>

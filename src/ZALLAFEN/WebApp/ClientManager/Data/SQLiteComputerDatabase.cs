@@ -199,11 +199,11 @@ namespace ZALLAFEN.WebApp.ClientManager.Data
 
         public void ClearHardwareInfo()
         {
-            ExecuteNonQuery("DELETE FROM DeviceBindings");
+            // The tables of this class's schema; it has no computer information table.
+            ExecuteNonQuery("DELETE FROM HardwareSnapshotDeviceBindings");
             ExecuteNonQuery("DELETE FROM Devices");
-            ExecuteNonQuery("DELETE FROM ComputerInformation");
-            ExecuteNonQuery("DELETE FROM ComputerMACAddresses");
-            ExecuteNonQuery("DELETE FROM ComputerIPAddresses");
+            ExecuteNonQuery("DELETE FROM MACAddresses");
+            ExecuteNonQuery("DELETE FROM IPAddresses");
             ExecuteNonQuery("DELETE FROM OperatingSystems");
         }
 
