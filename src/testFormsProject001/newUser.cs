@@ -40,13 +40,11 @@ namespace testFormsProject001 {
                 this.Dispose(true);
                 throw;
             }
-            return;
         }
 
         private void disposeComponents() {
-            Container components = this.components;
-            if (components != null) {
-                components.Dispose();
+            if (this.components != null) {
+                this.components.Dispose();
             }
         }
 
@@ -209,7 +207,6 @@ namespace testFormsProject001 {
             this.Load += new EventHandler(this.newUser_Load);
             this.ResumeLayout(false);
             base.PerformLayout();
-            return;
         }
 
         /// <summary>
@@ -220,19 +217,18 @@ namespace testFormsProject001 {
         }
 
         private bool areCharactersCorrect(string testString) {
-            bool flag;
+            bool areCorrect;
             // An empty string returns false.
             if (0 < testString.Length) {
-                flag = testString.All(chr => chr <= (char)255);
+                areCorrect = testString.All(chr => chr <= 255);
             } else {
-                flag = false;
+                areCorrect = false;
             }
-            return flag;
+            return areCorrect;
         }
 
         private void cancelButton_Click(object sender, EventArgs e) {
             base.Close();
-            return;
         }
 
         /// <summary>
@@ -258,89 +254,89 @@ namespace testFormsProject001 {
         }
 
         private void addButton_Click(object sender, EventArgs e) {
-            bool flag;
-            string text = this.usernameEdit.Text;
-            string text1 = this.passwordEdit.Text;
-            string text2 = this.questionEdit.Text;
-            string text3 = this.answerEdit.Text;
-            // flag stays true only while every field is non-empty. An empty field does not stop
-            // the checks on the other fields. Filled fields are checked in order, and the first
-            // failure returns with that field's text selected.
-            flag = true;
+            bool areFieldsComplete;
+            string userName = this.usernameEdit.Text;
+            string password = this.passwordEdit.Text;
+            string securityQuestion = this.questionEdit.Text;
+            string securityAnswer = this.answerEdit.Text;
+            // areFieldsComplete stays true only while every field is non-empty. An empty field does
+            // not stop the checks on the other fields. Filled fields are checked in order, and the
+            // first failure returns with that field's text selected.
+            areFieldsComplete = true;
             if (this.usernameEdit.Text == "") {
-                flag = false;
+                areFieldsComplete = false;
             } else {
-                if (!this.isLongEnough(text)) {
-                    MessageBox.Show(string.Concat("The username is not long enough. Username must be at least ", (object)4, " characters."), "Invalid Username", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                if (!this.isLongEnough(userName)) {
+                    MessageBox.Show(string.Concat("The username is not long enough. Username must be at least ", 4, " characters."), "Invalid Username", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     formFunctions.selectAllText(this.usernameEdit);
                     return;
                 }
-                if (!this.areCharactersCorrect(text)) {
+                if (!this.areCharactersCorrect(userName)) {
                     MessageBox.Show("The username contains invalid characters. Please choose another username.", "Invalid Username", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     formFunctions.selectAllText(this.usernameEdit);
                     return;
                 }
             }
             if (this.passwordEdit.Text == "") {
-                flag = false;
+                areFieldsComplete = false;
             } else {
-                if (!this.isLongEnough(text1)) {
-                    MessageBox.Show(string.Concat("The password is not long enough. Password must be at least ", (object)4, " characters."), "Invalid Password", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                if (!this.isLongEnough(password)) {
+                    MessageBox.Show(string.Concat("The password is not long enough. Password must be at least ", 4, " characters."), "Invalid Password", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     formFunctions.selectAllText(this.passwordEdit);
                     return;
                 }
-                if (!this.areCharactersCorrect(text1)) {
+                if (!this.areCharactersCorrect(password)) {
                     MessageBox.Show("The password contains invalid characters. Please choose another password.", "Invalid Password", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     formFunctions.selectAllText(this.passwordEdit);
                     return;
                 }
             }
             if (this.questionEdit.Text == "") {
-                flag = false;
+                areFieldsComplete = false;
             } else {
-                if (!this.isLongEnough(text2)) {
-                    MessageBox.Show(string.Concat("The security question is not long enough. Security question must be at least ", (object)4, " characters."), "Invalid Security Question", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                if (!this.isLongEnough(securityQuestion)) {
+                    MessageBox.Show(string.Concat("The security question is not long enough. Security question must be at least ", 4, " characters."), "Invalid Security Question", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     formFunctions.selectAllText(this.questionEdit);
                     return;
                 }
-                if (!this.areCharactersCorrect(text2)) {
+                if (!this.areCharactersCorrect(securityQuestion)) {
                     MessageBox.Show("The security question contains invalid characters. Please choose another security question.", "Invalid Security Question", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     formFunctions.selectAllText(this.questionEdit);
                     return;
                 }
             }
             if (this.answerEdit.Text == "") {
-                flag = false;
+                areFieldsComplete = false;
             } else {
-                if (!this.isLongEnough(text3)) {
-                    MessageBox.Show(string.Concat("The security answer is not long enough. Security answer must be at least ", (object)4, " characters."), "Invalid Security Answer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                if (!this.isLongEnough(securityAnswer)) {
+                    MessageBox.Show(string.Concat("The security answer is not long enough. Security answer must be at least ", 4, " characters."), "Invalid Security Answer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     formFunctions.selectAllText(this.answerEdit);
                     return;
                 }
-                if (!this.areCharactersCorrect(text3)) {
+                if (!this.areCharactersCorrect(securityAnswer)) {
                     MessageBox.Show("The security answer contains invalid characters. Please choose another security answer.", "Invalid Security Answer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     formFunctions.selectAllText(this.answerEdit);
                     return;
                 }
             }
-            // flag1 becomes the full-access value of the new user. Full Access (index 1) must pass
+            // fullAccess becomes the access value of the new user. Full Access (index 1) must pass
             // the administrator password check before anything is saved.
-            bool flag1 = false;
+            bool fullAccess = false;
             if (this.accessCombo.SelectedIndex == 1) {
                 if (this.adminEdit.Text != "ADMIN_PASSWORD_PLACEHOLDER") {
                     MessageBox.Show("The Administrator Password is incorrect. The new user will not be added.", "Incorrect Password", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     formFunctions.selectAllText(this.adminEdit);
                     return;
                 }
-                flag1 = true;
+                fullAccess = true;
             }
             // The missing-field message appears only after every filled field and the
             // administrator check have passed.
-            if (flag) {
-                bool flag2 = true;
-                // iD ends as the highest existing user ID, or 0 with no file or no users. The new
-                // user gets iD + 1, so existing IDs 1, 3 and 7 give 8.
-                int iD = 0;
+            if (areFieldsComplete) {
+                bool isUserNameFree = true;
+                // highestUserID ends as the highest existing user ID, or 0 with no file or no users.
+                // The new user gets highestUserID + 1, so existing IDs 1, 3 and 7 give 8.
+                int highestUserID = 0;
                 if (System.IO.File.Exists(string.Concat(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "\\BelteVo\\Client Manager\\users.dat"))) {
                     // The file is read only if the list is not already loaded; otherwise the
                     // in-memory list is used.
@@ -348,22 +344,22 @@ namespace testFormsProject001 {
                         globalVariables.existingUsers = userSerialiserFunctions.deserialise(string.Concat(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "\\BelteVo\\Client Manager\\users.dat"));
                     }
                     List<user>.Enumerator enumerator = globalVariables.existingUsers.GetEnumerator();
-                    // The loop visits every user even after a match, so iD is the true maximum.
-                    // The name comparison is exact and case-sensitive.
+                    // The loop visits every user even after a match, so highestUserID is the true
+                    // maximum. The name comparison is exact and case-sensitive.
                     if (enumerator.MoveNext()) {
                         do {
-                            user current = enumerator.Current;
-                            if (current.getUserName() == text) {
-                                flag2 = false;
+                            user nextUser = enumerator.Current;
+                            if (nextUser.getUserName() == userName) {
+                                isUserNameFree = false;
                             }
-                            int num = current.getUserID();
-                            if (num <= iD) {
+                            int userID = nextUser.getUserID();
+                            if (userID <= highestUserID) {
                                 continue;
                             }
-                            iD = num;
+                            highestUserID = userID;
                         }
                         while (enumerator.MoveNext());
-                        if (!flag2) {
+                        if (!isUserNameFree) {
                             MessageBox.Show("The username you have chosen already exists. Please choose another username and try again.", "Duplicate Username", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             this.usernameEdit.Text = "";
                             this.usernameEdit.Focus();
@@ -371,16 +367,16 @@ namespace testFormsProject001 {
                         }
                     }
                 }
-                int num1 = iD + 1;
+                int newUserID = highestUserID + 1;
                 // Falls back to C:\ when the My Documents folder does not exist.
-                string str = "C:\\";
+                string documentsFolder = "C:\\";
                 if (Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments))) {
-                    str = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+                    documentsFolder = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
                 }
                 // The user is encrypted before it is handed to serialise.
-                user user = encryptStringFunctions.encryptUser(new user(num1, text, text1, text2, text3, flag1, true, false, 7, str));
-                if (userSerialiserFunctions.serialise(string.Concat(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "\\BelteVo\\Client Manager\\users.dat"), user)) {
-                    MessageBox.Show(string.Concat("A new user with username \"", text, "\" has been added. You can now login using this username."), "New User Added", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                user theUser = encryptStringFunctions.encryptUser(new user(newUserID, userName, password, securityQuestion, securityAnswer, fullAccess, true, false, 7, documentsFolder));
+                if (userSerialiserFunctions.serialise(string.Concat(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "\\BelteVo\\Client Manager\\users.dat"), theUser)) {
+                    MessageBox.Show(string.Concat("A new user with username \"", userName, "\" has been added. You can now login using this username."), "New User Added", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     // Reloading after a successful save keeps the in-memory list in step with the
                     // file, including the new user.
                     globalVariables.existingUsers = userSerialiserFunctions.deserialise(string.Concat(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "\\BelteVo\\Client Manager\\users.dat"));
@@ -404,7 +400,6 @@ namespace testFormsProject001 {
             if (this.addButton.Enabled) {
                 this.usernameEdit.Text = "";
             }
-            return;
         }
 
         /// <summary>
@@ -413,7 +408,6 @@ namespace testFormsProject001 {
         /// </summary>
         private void newUser_Load(object sender, EventArgs e) {
             this.accessCombo.SelectedIndex = 0;
-            return;
         }
     }
 }
