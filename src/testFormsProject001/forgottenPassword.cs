@@ -57,68 +57,68 @@ namespace testFormsProject001
             this.titleLabel.Font = new Font("Calibri", 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.titleLabel.Location = new Point(13, 13);
             this.titleLabel.Name = "titleLabel";
-            this.titleLabel.Size = new Size(0x9e, 0x13);
+            this.titleLabel.Size = new Size(158, 19);
             this.titleLabel.TabIndex = 0;
             this.titleLabel.Text = "Verify Security Details";
             this.usernameLabel.AutoSize = true;
-            this.usernameLabel.Location = new Point(12, 0x2c);
+            this.usernameLabel.Location = new Point(12, 44);
             this.usernameLabel.Name = "usernameLabel";
-            this.usernameLabel.Size = new Size(0x3e, 15);
+            this.usernameLabel.Size = new Size(62, 15);
             this.usernameLabel.TabIndex = 1;
             this.usernameLabel.Text = "Username";
-            this.usernameEdit.Location = new Point(12, 0x3e);
+            this.usernameEdit.Location = new Point(12, 62);
             this.usernameEdit.Name = "usernameEdit";
-            this.usernameEdit.Size = new Size(0x133, 0x17);
+            this.usernameEdit.Size = new Size(307, 23);
             this.usernameEdit.TabIndex = 2;
-            this.retrieveQuestionButton.Location = new Point(12, 0x5b);
+            this.retrieveQuestionButton.Location = new Point(12, 91);
             this.retrieveQuestionButton.Name = "retrieveQuestionButton";
-            this.retrieveQuestionButton.Size = new Size(0x133, 0x17);
+            this.retrieveQuestionButton.Size = new Size(307, 23);
             this.retrieveQuestionButton.TabIndex = 3;
             this.retrieveQuestionButton.Text = "Retrieve Security Question";
             this.retrieveQuestionButton.UseVisualStyleBackColor = true;
             this.retrieveQuestionButton.Click += new EventHandler(this.retrieveQuestionButton_Click);
             this.questionLabel.AutoSize = true;
             this.questionLabel.Enabled = false;
-            this.questionLabel.Location = new Point(12, 0x92);
+            this.questionLabel.Location = new Point(12, 146);
             this.questionLabel.Name = "questionLabel";
-            this.questionLabel.Size = new Size(0x67, 15);
+            this.questionLabel.Size = new Size(103, 15);
             this.questionLabel.TabIndex = 4;
             this.questionLabel.Text = "Security Question";
             this.questionEdit.Enabled = false;
-            this.questionEdit.Location = new Point(12, 0xa4);
+            this.questionEdit.Location = new Point(12, 164);
             this.questionEdit.Name = "questionEdit";
-            this.questionEdit.Size = new Size(0x133, 0x17);
+            this.questionEdit.Size = new Size(307, 23);
             this.questionEdit.TabIndex = 5;
             this.answerLabel.AutoSize = true;
             this.answerLabel.Enabled = false;
-            this.answerLabel.Location = new Point(12, 0xca);
+            this.answerLabel.Location = new Point(12, 202);
             this.answerLabel.Name = "answerLabel";
-            this.answerLabel.Size = new Size(0x5e, 15);
+            this.answerLabel.Size = new Size(94, 15);
             this.answerLabel.TabIndex = 6;
             this.answerLabel.Text = "Security Answer";
             this.answerEdit.Enabled = false;
             this.answerEdit.Location = new Point(12, 220);
             this.answerEdit.Name = "answerEdit";
-            this.answerEdit.Size = new Size(0x133, 0x17);
+            this.answerEdit.Size = new Size(307, 23);
             this.answerEdit.TabIndex = 7;
             this.verifyButton.Enabled = false;
-            this.verifyButton.Location = new Point(12, 0xf9);
+            this.verifyButton.Location = new Point(12, 249);
             this.verifyButton.Name = "verifyButton";
-            this.verifyButton.Size = new Size(0x94, 0x17);
+            this.verifyButton.Size = new Size(148, 23);
             this.verifyButton.TabIndex = 8;
             this.verifyButton.Text = "Verify Security Details";
             this.verifyButton.UseVisualStyleBackColor = true;
             this.verifyButton.Click += new EventHandler(this.verifyButton_Click);
-            this.cancelButton.Location = new Point(0xab, 0xf9);
+            this.cancelButton.Location = new Point(171, 249);
             this.cancelButton.Name = "cancelButton";
-            this.cancelButton.Size = new Size(0x94, 0x17);
+            this.cancelButton.Size = new Size(148, 23);
             this.cancelButton.TabIndex = 9;
             this.cancelButton.Text = "Cancel";
             this.cancelButton.UseVisualStyleBackColor = true;
             this.cancelButton.Click += new EventHandler(this.cancelButton_Click);
             base.AutoScaleDimensions = new SizeF(7f, 15f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x147, 0x128);
+            base.ClientSize = new Size(327, 296);
             base.Controls.Add(this.cancelButton);
             base.Controls.Add(this.verifyButton);
             base.Controls.Add(this.answerEdit);
@@ -153,9 +153,9 @@ namespace testFormsProject001
             if (userName.Length > 0)
             {
                 string fileName = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\BelteVo\Client Manager\users.dat";
-                foreach (user user in userSerialiserFunctions.deserialise(fileName))
+                foreach (user nextUser in userSerialiserFunctions.deserialise(fileName))
                 {
-                    if (user.getUserName() != userName) continue;
+                    if (nextUser.getUserName() != userName) continue;
                     this.usernameEdit.ReadOnly = true;
                     this.questionLabel.Enabled = true;
                     this.questionEdit.Enabled = true;
@@ -165,7 +165,7 @@ namespace testFormsProject001
                     this.verifyButton.Enabled = true;
                     this.retrieveQuestionButton.Enabled = false;
                     this.answerEdit.Focus();
-                    this.questionEdit.Text = user.getSecurityQuestion();
+                    this.questionEdit.Text = nextUser.getSecurityQuestion();
                     return;
                 }
                 MessageBox.Show("No user with that username exists.", "Invalid Username", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -180,12 +180,11 @@ namespace testFormsProject001
 
         private void forgottenPassword_FormClosing(object sender, FormClosingEventArgs e)
         {
-            bool flag = true;
             if (!this.verifyButton.Enabled)
             {
                 this.usernameEdit.Text = "";
             }
-            if ((this.answerEdit.Enabled == flag) && (this.answerEdit.Text != ""))
+            if (this.answerEdit.Enabled && (this.answerEdit.Text != ""))
             {
                 this.answerEdit.Text = "";
             }
@@ -193,17 +192,17 @@ namespace testFormsProject001
 
         private void verifyButton_Click(object sender, EventArgs e)
         {
-            string passwordFreeWindowsLogOnPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\BelteVo\Client Manager\users.dat";
+            string fileName = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\BelteVo\Client Manager\users.dat";
             string userName = this.usernameEdit.Text;
-            List<user> users = userSerialiserFunctions.deserialise(passwordFreeWindowsLogOnPath);
+            List<user> users = userSerialiserFunctions.deserialise(fileName);
             string securityAnswer = "";
             string password = "";
             bool found = false;
-            foreach (user user2 in users)
+            foreach (user nextUser in users)
             {
-                if (user2.getUserName() != userName) continue;
-                securityAnswer = user2.getSecurityAnswer();
-                password = user2.getPassword();
+                if (nextUser.getUserName() != userName) continue;
+                securityAnswer = nextUser.getSecurityAnswer();
+                password = nextUser.getPassword();
                 found = true;
                 break;
             }
@@ -227,7 +226,6 @@ namespace testFormsProject001
             }
         }
 
-        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected override void Dispose(bool disposing)
         {
             if (disposing)

@@ -78,7 +78,7 @@ namespace testFormsProject001
             this.splitterContainer.Panel1MinSize = 100;
             this.splitterContainer.Panel2.Controls.Add(this.helpBrowser);
             this.splitterContainer.Panel2MinSize = 200;
-            this.splitterContainer.Size = new Size(0x3d8, 0x296);
+            this.splitterContainer.Size = new Size(984, 662);
             this.splitterContainer.SplitterDistance = 200;
             this.splitterContainer.SplitterWidth = 5;
             this.splitterContainer.TabIndex = 0;
@@ -139,23 +139,22 @@ namespace testFormsProject001
             settingsNode.Text = "Settings";
             clientManagerNode.Name = "clientManagerNode";
             clientManagerNode.Text = "Client Manager";
-            TreeNode[] nodes = new TreeNode[] { clientManagerNode };
-            this.helpNavigator.Nodes.AddRange(nodes);
+            this.helpNavigator.Nodes.AddRange(new TreeNode[] { clientManagerNode });
             this.helpNavigator.ShowLines = false;
-            this.helpNavigator.Size = new Size(200, 0x296);
+            this.helpNavigator.Size = new Size(200, 662);
             this.helpNavigator.TabIndex = 0;
             this.helpNavigator.AfterSelect += new TreeViewEventHandler(this.helpNavigator_AfterSelect);
             this.helpBrowser.Dock = DockStyle.Fill;
             this.helpBrowser.Location = new Point(0, 0);
             this.helpBrowser.MinimumSize = new Size(20, 20);
             this.helpBrowser.Name = "helpBrowser";
-            this.helpBrowser.Size = new Size(0x30b, 0x296);
+            this.helpBrowser.Size = new Size(779, 662);
             this.helpBrowser.TabIndex = 0;
             this.helpBrowser.Url = new Uri("", UriKind.Relative);
             this.helpBrowser.Navigated += new WebBrowserNavigatedEventHandler(this.helpBrowser_Navigated);
             base.AutoScaleDimensions = new SizeF(7f, 15f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x3d8, 0x296);
+            base.ClientSize = new Size(984, 662);
             base.Controls.Add(this.splitterContainer);
             this.Font = new Font("Calibri", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
             base.Icon = (Icon)(new System.ComponentModel.ComponentResourceManager(typeof(helpWindow))).GetObject("$this.Icon");
@@ -341,7 +340,6 @@ namespace testFormsProject001
             this.helpBrowser.Focus();
         }
 
-        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected override void Dispose(bool disposing)
         {
             if (disposing)
