@@ -27,13 +27,11 @@ namespace testFormsProject001 {
                 this.Dispose(true);
                 throw;
             }
-            return;
         }
 
         private void disposeComponents() {
-            Container components = this.components;
-            if (components != null) {
-                components.Dispose();
+            if (this.components != null) {
+                this.components.Dispose();
             }
         }
 
@@ -62,61 +60,45 @@ namespace testFormsProject001 {
             this.SuspendLayout();
             this.splashPicture.Image = (Image)componentResourceManager.GetObject("splashPicture.Image");
             this.splashPicture.InitialImage = (Image)componentResourceManager.GetObject("splashPicture.InitialImage");
-            Point point = new Point(0, 0);
-            this.splashPicture.Location = point;
+            this.splashPicture.Location = new Point(0, 0);
             this.splashPicture.Name = "splashPicture";
-            Size size = new Size(500, 300);
-            this.splashPicture.Size = size;
+            this.splashPicture.Size = new Size(500, 300);
             this.splashPicture.TabIndex = 1;
             this.splashPicture.TabStop = false;
-            Color activeCaptionText = SystemColors.ActiveCaptionText;
-            this.borderPanel.BackColor = activeCaptionText;
-            Point point1 = new Point(0, 300);
-            this.borderPanel.Location = point1;
+            this.borderPanel.BackColor = SystemColors.ActiveCaptionText;
+            this.borderPanel.Location = new Point(0, 300);
             this.borderPanel.Name = "borderPanel";
-            Size size1 = new Size(500, 8);
-            this.borderPanel.Size = size1;
+            this.borderPanel.Size = new Size(500, 8);
             this.borderPanel.TabIndex = 2;
-            Color buttonHighlight = SystemColors.ButtonHighlight;
-            this.infoPanel.BackColor = buttonHighlight;
+            this.infoPanel.BackColor = SystemColors.ButtonHighlight;
             this.infoPanel.Controls.Add(this.versionLabel);
             this.infoPanel.Controls.Add(this.copyrightLabel);
             this.infoPanel.Controls.Add(this.programTitleLabel);
-            Point point2 = new Point(0, 308);
-            this.infoPanel.Location = point2;
+            this.infoPanel.Location = new Point(0, 308);
             this.infoPanel.Name = "infoPanel";
-            Size size2 = new Size(500, 106);
-            this.infoPanel.Size = size2;
+            this.infoPanel.Size = new Size(500, 106);
             this.infoPanel.TabIndex = 3;
             this.versionLabel.AutoSize = true;
-            Point point3 = new Point(401, 86);
-            this.versionLabel.Location = point3;
+            this.versionLabel.Location = new Point(401, 86);
             this.versionLabel.Name = "versionLabel";
-            Size size3 = new Size(95, 15);
-            this.versionLabel.Size = size3;
+            this.versionLabel.Size = new Size(95, 15);
             this.versionLabel.TabIndex = 2;
             this.versionLabel.Text = "Version 1.0.0.0b";
-            Point point4 = new Point(5, 71);
-            this.copyrightLabel.Location = point4;
+            this.copyrightLabel.Location = new Point(5, 71);
             this.copyrightLabel.Name = "copyrightLabel";
-            Size size4 = new Size(189, 35);
-            this.copyrightLabel.Size = size4;
+            this.copyrightLabel.Size = new Size(189, 35);
             this.copyrightLabel.TabIndex = 1;
             this.copyrightLabel.Text = "Copyright 2013 BelteVo. All rights reserved.";
             this.programTitleLabel.AutoSize = true;
             this.programTitleLabel.Font = new Font("Calibri", 15.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            Point point5 = new Point(3, 3);
-            this.programTitleLabel.Location = point5;
+            this.programTitleLabel.Location = new Point(3, 3);
             this.programTitleLabel.Name = "programTitleLabel";
-            Size size5 = new Size(144, 26);
-            this.programTitleLabel.Size = size5;
+            this.programTitleLabel.Size = new Size(144, 26);
             this.programTitleLabel.TabIndex = 0;
             this.programTitleLabel.Text = "Client Manager";
-            SizeF sizeF = new SizeF(7f, 15f);
-            this.AutoScaleDimensions = sizeF;
+            this.AutoScaleDimensions = new SizeF(7f, 15f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            Size size6 = new Size(500, 412);
-            this.ClientSize = size6;
+            this.ClientSize = new Size(500, 412);
             this.Controls.Add(this.infoPanel);
             this.Controls.Add(this.borderPanel);
             this.Controls.Add(this.splashPicture);
@@ -131,7 +113,6 @@ namespace testFormsProject001 {
             this.infoPanel.ResumeLayout(false);
             this.infoPanel.PerformLayout();
             this.ResumeLayout(false);
-            return;
         }
     }
 }
