@@ -134,12 +134,9 @@ namespace testFormsProject001
 
         private void pegNumberCheck_CheckedChanged(object sender, EventArgs e)
         {
-            // Comparing with the true value gives the same result as testing Checked directly.
-            bool isChecked = true;
-
             // Add indicator that the form has changed
             this.Text = "Client Manager" + "*";
-            if (pegNumberCheck.Checked == isChecked)
+            if (pegNumberCheck.Checked)
             {
                 pegNumberEdit.Enabled = true;
             }
@@ -158,12 +155,10 @@ namespace testFormsProject001
 
         private void valetSheetCheck_CheckedChanged(object sender, EventArgs e)
         {
-            bool isChecked = true;
-            
             // Add indicator that the form has changed
             this.Text = "Client Manager" + "*";
 
-            if (valetSheetCheck.Checked == isChecked)
+            if (valetSheetCheck.Checked)
             {
                 // Ticking sets the valet date to today, and unticking puts back the 2012-01-01
                 // blank value.
@@ -183,11 +178,9 @@ namespace testFormsProject001
 
         private void arrangedHandoverCheck_CheckedChanged(object sender, EventArgs e)
         {
-            bool isChecked = true;
-
             // Add indicator that the form has changed
             this.Text = "Client Manager" + "*";
-            if (arrangedHandoverCheck.Checked == isChecked)
+            if (arrangedHandoverCheck.Checked)
             {
                 handoverDatePicker.Value = DateTime.Today;
                 handoverDatePicker.Enabled = true;

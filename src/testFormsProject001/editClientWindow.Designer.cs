@@ -361,7 +361,7 @@ namespace testFormsProject001
             this.updateClientButton.TabIndex = 27;
             this.updateClientButton.Text = "Update Client";
             this.updateClientButton.UseVisualStyleBackColor = true;
-            this.updateClientButton.Click += new System.EventHandler(this.addClientButton_Click);
+            this.updateClientButton.Click += new System.EventHandler(this.updateClientButton_Click);
             // 
             // closeButton
             // 
@@ -371,7 +371,7 @@ namespace testFormsProject001
             this.closeButton.TabIndex = 28;
             this.closeButton.Text = "Close";
             this.closeButton.UseVisualStyleBackColor = true;
-            this.closeButton.Click += new System.EventHandler(this.cancelButton_Click);
+            this.closeButton.Click += new System.EventHandler(this.closeButton_Click);
             // 
             // clientIDLabel
             // 

@@ -75,8 +75,7 @@ namespace testFormsProject001
                 registrationEdit.Text = generalFunctions.addRegSpace(tmpClient.getRegistration());
                 makeEdit.Text = tmpClient.getMake();
                 modelEdit.Text = tmpClient.getModel();
-                // The cast assumes the client always holds a delivery date.
-                deliveryDatePicker.Value = (DateTime)tmpClient.getDeliveryDate();
+                deliveryDatePicker.Value = tmpClient.getDeliveryDate();
 
                 // The box is ticked before the stored date is loaded because ticking it runs
                 // arrangedHandoverCheck_CheckedChanged, which sets the picker to today. The stored
@@ -84,15 +83,14 @@ namespace testFormsProject001
                 arrangedHandoverCheck.Checked = tmpClient.getArrangedHandover();
                 if (tmpClient.getArrangedHandover())
                 {
-                    handoverDatePicker.Value = (DateTime)tmpClient.getHandoverDate();
+                    handoverDatePicker.Value = tmpClient.getHandoverDate();
                     handoverDatePicker.Enabled = true;
                 }
                 else
                 {
                     // 1 Jan 2012 is the pickers' MinDate and stands for "no date". A value earlier
                     // than MinDate makes the picker throw ArgumentOutOfRangeException.
-                    DateTime date = new DateTime(2012, 1, 1);
-                    handoverDatePicker.Value = date;
+                    handoverDatePicker.Value = new DateTime(2012, 1, 1);
                     handoverDatePicker.Enabled = false;
                 }
 
@@ -117,13 +115,12 @@ namespace testFormsProject001
                 valetSheetCheck.Checked = tmpClient.getValetSheet();
                 if (tmpClient.getValetSheet())
                 {
-                    valetDatePicker.Value = (DateTime)tmpClient.getValetSheetDate();
+                    valetDatePicker.Value = tmpClient.getValetSheetDate();
                     valetDatePicker.Enabled = true;
                 }
                 else
                 {
-                    DateTime date = new DateTime(2012, 1, 1);
-                    valetDatePicker.Value = date;
+                    valetDatePicker.Value = new DateTime(2012, 1, 1);
                     valetDatePicker.Enabled = false;
                 }
                 
@@ -192,11 +189,10 @@ namespace testFormsProject001
 
         private void pegNumberCheck_CheckedChanged(object sender, EventArgs e)
         {
-            const bool TRUE = true;
-            // A trailing "*" in the title marks unsaved edits. cancelButton_Click looks for it,
+            // A trailing "*" in the title marks unsaved edits. closeButton_Click looks for it,
             // and a successful update removes it.
             this.Text = "Client Manager" + "*";
-            if (pegNumberCheck.Checked == TRUE)
+            if (pegNumberCheck.Checked)
             {
                 pegNumberEdit.Enabled = true;
             }
@@ -212,19 +208,16 @@ namespace testFormsProject001
 
         private void valetSheetCheck_CheckedChanged(object sender, EventArgs e)
         {
-            const bool TRUE = true;
             this.Text = "Client Manager" + "*";
-            if (valetSheetCheck.Checked == TRUE)
+            if (valetSheetCheck.Checked)
             {
                 // Ticking starts the valet date at today.
-                DateTime date = DateTime.Today;
-                valetDatePicker.Value = date;
+                valetDatePicker.Value = DateTime.Today;
                 valetDatePicker.Enabled = true;
             }
             else
             {
-                DateTime date = new DateTime(2012, 1, 1);
-                valetDatePicker.Value = date;
+                valetDatePicker.Value = new DateTime(2012, 1, 1);
                 valetDatePicker.Enabled = false;
             }
             // update client status
@@ -233,19 +226,16 @@ namespace testFormsProject001
 
         private void arrangedHandoverCheck_CheckedChanged(object sender, EventArgs e)
         {
-            const bool TRUE = true;
             this.Text = "Client Manager" + "*";
-            if (arrangedHandoverCheck.Checked == TRUE)
+            if (arrangedHandoverCheck.Checked)
             {
                 // Ticking starts the handover date at today.
-                DateTime date = DateTime.Today;
-                handoverDatePicker.Value = date;
+                handoverDatePicker.Value = DateTime.Today;
                 handoverDatePicker.Enabled = true;
             }
             else
             {
-                DateTime date = new DateTime(2012, 1, 1);
-                handoverDatePicker.Value = date;
+                handoverDatePicker.Value = new DateTime(2012, 1, 1);
                 handoverDatePicker.Enabled = false;
             }
             // update client status
@@ -270,7 +260,7 @@ namespace testFormsProject001
             formUpdateClientStatus();
         }
 
-        private void cancelButton_Click(object sender, EventArgs e)
+        private void closeButton_Click(object sender, EventArgs e)
         {
             // The user is asked to confirm only when the title shows unsaved edits.
             if (this.Text.IndexOf("*") != -1)
@@ -355,7 +345,7 @@ namespace testFormsProject001
         /// Handler for the Update Client button. It writes the form back to the existing client
         /// only after every check passes.
         /// </summary>
-        private void addClientButton_Click(object sender, EventArgs e)
+        private void updateClientButton_Click(object sender, EventArgs e)
         {
             // validate entries first
             // first name and surname must have something inserted
@@ -420,8 +410,7 @@ namespace testFormsProject001
                     tmpClient.setArrangedHandover(arrangedHandoverCheck.Checked);
                     // The date is reset to the 2012 placeholder first, so an unticked handover
                     // never keeps an old date.
-                    DateTime tmpDate = new DateTime(2012, 1, 1);
-                    tmpClient.setHandoverDate(tmpDate);
+                    tmpClient.setHandoverDate(new DateTime(2012, 1, 1));
                     if (arrangedHandoverCheck.Checked)
                     {
                         tmpClient.setHandoverDate(handoverDatePicker.Value);
@@ -435,8 +424,7 @@ namespace testFormsProject001
                     tmpClient.setPegNumber(pegNumber);
 
                     tmpClient.setValetSheet(valetSheetCheck.Checked);
-                    tmpDate = new DateTime(2012, 1, 1);
-                    tmpClient.setValetDate(tmpDate);
+                    tmpClient.setValetDate(new DateTime(2012, 1, 1));
                     if (valetSheetCheck.Checked)
                     {
                         tmpClient.setValetDate(valetDatePicker.Value);
@@ -453,7 +441,7 @@ namespace testFormsProject001
                     this.formUpdateClientStatus();
 
                     // populateForm has already cleared the "*" that its check boxes add back.
-                    this.Text = "Client Manager" + "";
+                    this.Text = "Client Manager";
 
                     MessageBox.Show("The client has been updated.", "Client Updated", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
