@@ -35,20 +35,20 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void switchLetters(sbyte* theString, int firstLetter, int secondLetter)
     {
-        int n;
+        int length;
 
-        sbyte* _Ptr = theString;
+        sbyte* end = theString;
         // An empty string skips the scan and gives length 0, so no swap takes place.
         if (*theString != 0)
         {
             do
             {
-                _Ptr = (sbyte*)(((byte*)(_Ptr)) + 1);
-            } while (*_Ptr != 0);
+                end = end + 1;
+            } while (*end != 0);
         }
 
-        n = (int)(((byte*)(_Ptr)) - ((byte*)(theString)));
-        if ((firstLetter < n && secondLetter < n))
+        length = (int)(end - theString);
+        if (firstLetter < length && secondLetter < length)
         {
             sbyte temp = *(theString + firstLetter);
             *(theString + firstLetter) = *(theString + secondLetter);
@@ -63,116 +63,116 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void mixStringLetters(sbyte* theString, int mixType)
     {
-        int n;
+        int length;
 
         switch (mixType)
         {
             // Each block below repeats switchLetters inline, with the same bounds check.
             case 1:
                 {
-                    sbyte* _Ptr = theString;
+                    sbyte* end = theString;
                     if (*theString != 0)
                     {
                         do
                         {
-                            _Ptr = (sbyte*)(((byte*)(_Ptr)) + 1);
-                        } while (*_Ptr != 0);
+                            end = end + 1;
+                        } while (*end != 0);
                     }
 
-                    n = (int)(((byte*)(_Ptr)) - ((byte*)(theString)));
+                    length = (int)(end - theString);
                     // Example with "abcdef" (length 6): swapping 1 and 2 gives "acbdef", then
                     // swapping 2 and 5 gives "acfdeb". Every later pair needs a length above 12,
                     // so it is skipped.
-                    if ((1 < n && 2 < n))
+                    if (1 < length && 2 < length)
                     {
-                        sbyte temp = *((theString + 1));
-                        *((theString + 1)) = *((theString + 2));
-                        *((theString + 2)) = temp;
+                        sbyte temp = *(theString + 1);
+                        *(theString + 1) = *(theString + 2);
+                        *(theString + 2) = temp;
                     }
 
-                    sbyte* _Ptr1 = theString;
+                    sbyte* end1 = theString;
                     if (*theString != 0)
                     {
                         do
                         {
-                            _Ptr1 = (sbyte*)(((byte*)(_Ptr1)) + 1);
-                        } while (*_Ptr1 != 0);
+                            end1 = end1 + 1;
+                        } while (*end1 != 0);
                     }
 
-                    int n1 = (int)(((byte*)(_Ptr1)) - ((byte*)(theString)));
-                    if ((2 < n1 && 5 < n1))
+                    int length1 = (int)(end1 - theString);
+                    if (2 < length1 && 5 < length1)
                     {
-                        sbyte temp = *((theString + 2));
-                        *((theString + 2)) = *((theString + 5));
-                        *((theString + 5)) = temp;
+                        sbyte temp = *(theString + 2);
+                        *(theString + 2) = *(theString + 5);
+                        *(theString + 5) = temp;
                     }
 
-                    sbyte* _Ptr2 = theString;
+                    sbyte* end2 = theString;
                     if (*theString != 0)
                     {
                         do
                         {
-                            _Ptr2 = (sbyte*)(((byte*)(_Ptr2)) + 1);
-                        } while (*_Ptr2 != 0);
+                            end2 = end2 + 1;
+                        } while (*end2 != 0);
                     }
 
-                    int n2 = (int)(((byte*)(_Ptr2)) - ((byte*)(theString)));
-                    if ((3 < n2 && 18 < n2))
+                    int length2 = (int)(end2 - theString);
+                    if (3 < length2 && 18 < length2)
                     {
-                        sbyte temp = *((theString + 3));
-                        *((theString + 3)) = *((theString + 18));
-                        *((theString + 18)) = temp;
+                        sbyte temp = *(theString + 3);
+                        *(theString + 3) = *(theString + 18);
+                        *(theString + 18) = temp;
                     }
 
-                    sbyte* _Ptr3 = theString;
+                    sbyte* end3 = theString;
                     if (*theString != 0)
                     {
                         do
                         {
-                            _Ptr3 = (sbyte*)(((byte*)(_Ptr3)) + 1);
-                        } while (*_Ptr3 != 0);
+                            end3 = end3 + 1;
+                        } while (*end3 != 0);
                     }
 
-                    int n3 = (int)(((byte*)(_Ptr3)) - ((byte*)(theString)));
-                    if ((4 < n3 && 12 < n3))
+                    int length3 = (int)(end3 - theString);
+                    if (4 < length3 && 12 < length3)
                     {
-                        sbyte temp = *((theString + 4));
-                        *((theString + 4)) = *((theString + 12));
-                        *((theString + 12)) = temp;
+                        sbyte temp = *(theString + 4);
+                        *(theString + 4) = *(theString + 12);
+                        *(theString + 12) = temp;
                     }
 
-                    sbyte* _Ptr4 = theString;
+                    sbyte* end4 = theString;
                     if (*theString != 0)
                     {
                         do
                         {
-                            _Ptr4 = (sbyte*)(((byte*)(_Ptr4)) + 1);
-                        } while (*_Ptr4 != 0);
+                            end4 = end4 + 1;
+                        } while (*end4 != 0);
                     }
 
-                    int n4 = (int)(((byte*)(_Ptr4)) - ((byte*)(theString)));
-                    if ((5 < n4 && 30 < n4))
+                    int length4 = (int)(end4 - theString);
+                    if (5 < length4 && 30 < length4)
                     {
-                        sbyte temp = *((theString + 5));
-                        *((theString + 5)) = *((theString + 30));
-                        *((theString + 30)) = temp;
+                        sbyte temp = *(theString + 5);
+                        *(theString + 5) = *(theString + 30);
+                        *(theString + 30) = temp;
                     }
 
-                    sbyte* _Ptr5 = theString;
+                    sbyte* end5 = theString;
                     if (*theString != 0)
                     {
                         do
                         {
-                            _Ptr5 = (sbyte*)(((byte*)(_Ptr5)) + 1);
-                        } while (*_Ptr5 != 0);
+                            end5 = end5 + 1;
+                        } while (*end5 != 0);
                     }
 
-                    int n5 = (int)(((byte*)(_Ptr5)) - ((byte*)(theString)));
-                    if ((6 < n5 && 34 < n5))
+                    int length5 = (int)(end5 - theString);
+                    if (6 < length5 && 34 < length5)
                     {
-                        sbyte temp = *((theString + 6));
-                        *((theString + 6)) = *((theString + 34));
-                        *((theString + 34)) = temp;
+                        sbyte temp = *(theString + 6);
+                        *(theString + 6) = *(theString + 34);
+                        *(theString + 34) = temp;
                     }
 
                     // These six pairs must stay the last steps of case 1, because case 2 undoes

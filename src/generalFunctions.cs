@@ -16,7 +16,7 @@ class generalFunctions
                 // Each character's code minus 48 gives its digit value, weighted by its power of
                 // ten from the right, so "407" gives 7 + 0*10 + 4*100 = 407. There is no check for
                 // non-digits, signs or overflow, and an empty string returns 0.
-                theInteger = (int)(theString[counter] - 48) * ((int)Math.Pow(10, theString.Length - counter - 1)) + theInteger;
+                theInteger = (theString[counter] - 48) * ((int)Math.Pow(10, theString.Length - counter - 1)) + theInteger;
             }
         }
         return theInteger;
