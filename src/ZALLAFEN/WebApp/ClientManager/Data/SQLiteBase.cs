@@ -88,9 +88,9 @@ namespace ZALLAFEN.WebApp.ClientManager.Data
         public void AddTableColumn(string tableName, string columnName, Type columnType)
         {
             bool nullable;
-            string dataRow;
+            string defaultValue;
 
-            string columnType_str = GetDatabaseType(columnType, out nullable, out dataRow);
+            string columnType_str = GetDatabaseType(columnType, out nullable, out defaultValue);
 
             // An existing column with the same name but a different declared type raises
             // InvalidCastException here instead of being skipped.
@@ -108,7 +108,7 @@ namespace ZALLAFEN.WebApp.ClientManager.Data
                 {
                     // SQLite only allows ADD COLUMN ... NOT NULL when a non-null default is given,
                     // because existing rows need a value for the new column.
-                    cmd.CommandText = String.Format("ALTER TABLE {0} ADD COLUMN {1} {2} NOT NULL DEFAULT '{3}'", tableName, columnName, columnType_str, dataRow);
+                    cmd.CommandText = String.Format("ALTER TABLE {0} ADD COLUMN {1} {2} NOT NULL DEFAULT '{3}'", tableName, columnName, columnType_str, defaultValue);
                 }
                 ExecuteNonQuery(cmd);
             }

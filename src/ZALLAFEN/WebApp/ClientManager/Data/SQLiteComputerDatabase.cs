@@ -107,9 +107,9 @@ namespace ZALLAFEN.WebApp.ClientManager.Data
             // Return true if UniqueId exists in Credentials
             var command = _connection.CreateCommand();
             command.CommandText = @"SELECT UniqueId from Credentials";
-            var scalar = GetDataTable(command);
+            var dt = GetDataTable(command);
             
-            if (scalar.Rows.Count == 0)
+            if (dt.Rows.Count == 0)
                 return false;
             
             return true;
@@ -700,7 +700,7 @@ namespace ZALLAFEN.WebApp.ClientManager.Data
                                    Recorded = row.Field<DateTime>("Recorded"),
                                    Source = row.Field<string>("Source"),
                                    EventId = (int)row.Field<Int64>("EventId"),
-                                   Level = (LogLevels)(Int64)row.Field<Int64>("Level"),
+                                   Level = (LogLevels)row.Field<Int64>("Level"),
                                    Description = row.Field<string>("Description"),
                                });
             }
