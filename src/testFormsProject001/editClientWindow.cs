@@ -440,9 +440,6 @@ namespace testFormsProject001
                     populateForm(clientID);
                     this.formUpdateClientStatus();
 
-                    // populateForm has already cleared the "*" that its check boxes add back.
-                    this.Text = "Client Manager";
-
                     MessageBox.Show("The client has been updated.", "Client Updated", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     // Marks the client list as changed since it was last saved.
